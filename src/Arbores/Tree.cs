@@ -416,7 +416,8 @@ namespace Arbores
 
 		private void DisplayPanel_Resize(object sender, System.EventArgs e)
 		{
-            this.SynTree.Invalidate();
+            // The panel is resized before Tree_Load creates SynTree, so the panel redraws it.
+            this.DisplayPanel.Invalidate(true);
 		}
 
 		private void txtNodeText_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
