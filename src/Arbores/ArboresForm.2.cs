@@ -11,7 +11,7 @@ namespace Arbores {
                 this.cmbFontFace.Items.Add(Family.Name);
             }
             // The help file ships beside the program.
-            HelpPath = Path.Combine(Application.StartupPath, "Help.html");
+            HelpPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help.html");
             if (File.Exists(CommandLineArg)) {
                 OpenFile(CommandLineArg);
             }
