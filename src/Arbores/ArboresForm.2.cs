@@ -17,6 +17,19 @@ namespace Arbores {
             }
         }
 
+        /// <summary>
+        /// Under Mono a maximized tree shows a copy of the main menu, made when it was maximized,
+        /// which tmrRefresh_Tick does not reach, so each File and Window popup copies the states of
+        /// the menu's own items into the items shown.
+        /// </summary>
+        private void mniMenu_Popup(object sender, System.EventArgs e) {
+            MenuItem Shown = sender as MenuItem;
+            MenuItem Own = (Shown.Text == this.mniFile.Text) ? this.mniFile : this.mniWindow;
+            for (int i = 0; i < Own.MenuItems.Count; i++) {
+                Shown.MenuItems[i].Enabled = Own.MenuItems[i].Enabled;
+            }
+        }
+
         private void mniHelpContents_Click(object sender, System.EventArgs e) {
             Help.ShowHelp(this, HelpPath);
         }

@@ -91,6 +91,7 @@ namespace Arbores {
             this.menuItem7,
             this.mniExit});
             this.mniFile.Text = "&File";
+            this.mniFile.Popup += new System.EventHandler(this.mniMenu_Popup);
             // 
             // mniNew
             // 
@@ -167,6 +168,7 @@ namespace Arbores {
             this.mniCascade,
             this.mniArrangeIcons});
             this.mniWindow.Text = "&Window";
+            this.mniWindow.Popup += new System.EventHandler(this.mniMenu_Popup);
             // 
             // mniClose
             // 

@@ -60,13 +60,15 @@ namespace Arbores
 
 		/// <summary>
 		/// Draws the tree at the top left of the margins, shrunk where it is larger, so that it
-		/// fits on one page.
+		/// fits on one page. The page is drawn in points, in which Mono places text and lines
+		/// alike; the margins come in hundredths of an inch.
 		/// </summary>
 		public void PrintTree(object sender, PrintPageEventArgs e)
 		{
+			e.Graphics.PageUnit = GraphicsUnit.Point;
 			SizeF TreeSize = DrawTree(e.Graphics, false);
-			float Scale = Math.Min(1F, Math.Min(e.MarginBounds.Width / TreeSize.Width, e.MarginBounds.Height / TreeSize.Height));
-			e.Graphics.TranslateTransform(e.MarginBounds.Left, e.MarginBounds.Top);
+			float Scale = Math.Min(1F, Math.Min(0.72F * e.MarginBounds.Width / TreeSize.Width, 0.72F * e.MarginBounds.Height / TreeSize.Height));
+			e.Graphics.TranslateTransform(0.72F * e.MarginBounds.Left, 0.72F * e.MarginBounds.Top);
 			e.Graphics.ScaleTransform(Scale, Scale);
 			DrawTree(e.Graphics, true);
 			e.HasMorePages = false;

@@ -257,12 +257,14 @@ namespace Arbores.Tests
 		{
 			using (ArboresForm Main = Program.Start(Program.TreeFile("Sentence\n\tthe first long leaf\n\tthe second long leaf\n\tthe third long leaf\n")))
 			using (Bitmap Page = new Bitmap(300, 200))
-			using (Graphics Graphics = Graphics.FromImage(Page))
 			{
 				Rectangle Margins = new Rectangle(50, 40, 200, 120);
-				Graphics.Clear(Color.White);
-				PrintPageEventArgs Args = new PrintPageEventArgs(Graphics, Margins, new Rectangle(0, 0, 300, 200), null);
+				// a page of a hundred pixels an inch, the unit of the margins
+				Page.SetResolution(100, 100);
+				PrintPageEventArgs Args = new PrintPageEventArgs(Graphics.FromImage(Page), Margins, new Rectangle(0, 0, 300, 200), null);
+				Args.Graphics.Clear(Color.White);
 				typeof(ArboresForm).GetMethod("PrintDoc_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main, new object[] {null, Args});
+				Args.Graphics.Dispose();
 				List<int[]> Columns = Ink(Page, 0, Page.Height);
 				Assert.NotEmpty(Columns);
 				int[] Rows = Enumerable.Range(0, Page.Height).Where(Y => Ink(Page, Y, Y + 1).Any()).ToArray();
