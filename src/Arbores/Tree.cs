@@ -124,7 +124,7 @@ namespace Arbores
             this.treeView.Size = new System.Drawing.Size(200, 279);
             this.treeView.TabIndex = 2;
             this.treeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterSelect);
-            this.treeView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeView_MouseUp);
+            this.treeView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeView_MouseUp);
             this.treeView.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.treeView_AfterLabelEdit);
             this.treeView.BeforeCollapse += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeView_BeforeCollapse);
             this.treeView.DragDrop += new System.Windows.Forms.DragEventHandler(this.treeView_DragDrop);
@@ -403,6 +403,7 @@ namespace Arbores
 		}
 
 		//allow right-click selection of nodes
+		//(on MouseDown, since Mono opens the context menu before the button comes up)
 		private void treeView_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if (e.Button == MouseButtons.Right)
@@ -426,6 +427,7 @@ namespace Arbores
             if (e.KeyChar == 13)
 			{
 				this.treeView.SelectedNode.Text = this.txtNodeText.Text;
+				this.FileEdited = true;
                 this.SynTree.Invalidate();
 			}
 		}
