@@ -147,10 +147,12 @@ namespace Arbores.Tests
 				Program.Name(Tree, "V");
 				Program.Get<MenuItem>(Tree, "mniAddSibling").PerformClick();
 				Program.Name(Tree, "NP");
-				Program.Get<Button>(Tree, "btnAddNode").PerformClick();
-				Program.Get<MenuItem>(Tree, "mniRemoveDaughter").PerformClick();
-				Assert.Equal("NP", Tree.treeView.SelectedNode.Text);
 				TreeNode Top = Tree.treeView.Nodes[0];
+				Tree.treeView.SelectedNode = Top.Nodes[0];
+				Program.Get<Button>(Tree, "btnAddSibling").PerformClick();
+				Assert.Same(Top.Nodes[1], Tree.treeView.SelectedNode);
+				Program.Get<MenuItem>(Tree, "mniRemoveDaughter").PerformClick();
+				Assert.Same(Top, Tree.treeView.SelectedNode);
 				Assert.Equal(new[] {"NP", "VP"}, Top.Nodes.Cast<TreeNode>().Select(Node => Node.Text));
 				Assert.Equal(new[] {"V", "NP"}, Top.Nodes[1].Nodes.Cast<TreeNode>().Select(Node => Node.Text));
 				Assert.Equal(0, Top.Nodes[1].Nodes[1].GetNodeCount(false));
