@@ -24,7 +24,6 @@ namespace Arbores
 			this.HorizontalSpace = 30F;
 			this.Border = 10F;
 			this.WordHeight = this.Font.Height;
-			this.Antialias = false;
 		}
 		#endregion
 		#region Drawing
@@ -71,7 +70,6 @@ namespace Arbores
 			e.Graphics.TranslateTransform(0.72F * e.MarginBounds.Left, 0.72F * e.MarginBounds.Top);
 			e.Graphics.ScaleTransform(Scale, Scale);
 			DrawTree(e.Graphics, true);
-			e.HasMorePages = false;
 		}
 
 		/// <summary>

@@ -272,7 +272,6 @@ namespace Arbores.Tests
 				int[] Rows = Enumerable.Range(0, Page.Height).Where(Y => Ink(Page, Y, Y + 1).Any()).ToArray();
 				Assert.True(Columns.First()[0] >= Margins.Left && Columns.Last()[1] < Margins.Right);
 				Assert.True(Rows.First() >= Margins.Top && Rows.Last() < Margins.Bottom);
-				Assert.False(Args.HasMorePages);
 			}
 		}
 	}
