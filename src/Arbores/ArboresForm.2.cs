@@ -59,8 +59,10 @@ namespace Arbores {
                 }
             }
             Tree NewTree = CreateMdiChild(FileName);
-            // the loaded nodes take the place of the designer's empty root
-            NewTree.treeView.Nodes.Clear();
+            // the loaded nodes take the place of the designer's empty root; an empty file keeps it
+            if (TreeFileItems.Count > 0) {
+                NewTree.treeView.Nodes.Clear();
+            }
             for (int i = 0; i < TreeFileItems.Count; i++) {
                 int Parent = FindParent(TreeFileItems, i);
                 Item = TreeFileItems[i] as TreeFileItem;

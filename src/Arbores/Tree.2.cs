@@ -19,11 +19,14 @@ namespace Arbores
 		#region Eventhandlers
 		private void btnAddNode_Click(object sender, System.EventArgs e)
 		{
-            TreeNode NewNode = this.treeView.SelectedNode.Nodes.Add("");
-            this.treeView.SelectedNode.Expand();
-            this.treeView.SelectedNode = NewNode;
-            this.FileEdited = true;
-            this.SynTree.Invalidate();
+            if (this.treeView.SelectedNode != null)
+			{
+                TreeNode NewNode = this.treeView.SelectedNode.Nodes.Add("");
+                this.treeView.SelectedNode.Expand();
+                this.treeView.SelectedNode = NewNode;
+                this.FileEdited = true;
+                this.SynTree.Invalidate();
+			}
 		}
 
 		private void mniAddBranch_Click(object sender, System.EventArgs e)
@@ -38,7 +41,7 @@ namespace Arbores
 		private void btnAddSibling_Click(object sender, System.EventArgs e)
 		{
             TreeNode SelectedNode = this.treeView.SelectedNode;
-            if (SelectedNode.Parent != null)
+            if (SelectedNode != null && SelectedNode.Parent != null)
 			{
                 TreeNode NewNode = new TreeNode("");
                 SelectedNode.Parent.Nodes.Insert(SelectedNode.Index + 1, NewNode);
@@ -59,7 +62,7 @@ namespace Arbores
 		/// </summary>
 		private void btnDelNode_Click(object sender, System.EventArgs e)
 		{
-            TreeNode Mother = this.treeView.SelectedNode.Parent;
+            TreeNode Mother = (this.treeView.SelectedNode == null) ? null : this.treeView.SelectedNode.Parent;
             if (Mother != null)
 			{
                 this.treeView.SelectedNode.Remove();

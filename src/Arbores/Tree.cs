@@ -306,9 +306,13 @@ namespace Arbores
 
 		private void btnUpdate_Click(object sender, System.EventArgs e)
 		{
-			this.treeView.SelectedNode.Text = this.txtNodeText.Text;
-			this.FileEdited = true;
-            this.SynTree.Invalidate();
+			// A right-click or a drag over empty space leaves no node selected.
+			if (this.treeView.SelectedNode != null)
+			{
+				this.treeView.SelectedNode.Text = this.txtNodeText.Text;
+				this.FileEdited = true;
+				this.SynTree.Invalidate();
+			}
 		}
 
 		private void treeView_AfterLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)
@@ -424,7 +428,7 @@ namespace Arbores
 		private void txtNodeText_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
             // 13 is the carriage return sent by the Enter key.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == 13 && this.treeView.SelectedNode != null)
 			{
 				this.treeView.SelectedNode.Text = this.txtNodeText.Text;
 				this.FileEdited = true;

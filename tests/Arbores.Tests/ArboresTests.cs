@@ -106,6 +106,10 @@ namespace Arbores.Tests
 				Assert.Equal("E", Top.Nodes[1].Nodes[0].Text);
 				Assert.True(Tree.SavedFile && !Tree.FileEdited);
 			}
+			using (ArboresForm Main = Program.Start(Program.TreeFile("")))
+			{
+				Assert.Equal(1, ((Tree) Main.ActiveMdiChild).treeView.GetNodeCount(true));
+			}
 		}
 
 		[Fact]
@@ -169,6 +173,35 @@ namespace Arbores.Tests
 				Program.Get<Button>(Tree, "btnDelNode").PerformClick();
 				Assert.Equal(1, Tree.treeView.GetNodeCount(true));
 				Assert.False(Tree.FileEdited);
+			}
+		}
+
+		[Fact]
+		public void EditingWithNoNodeSelectedDoesNothingAndEnterMarksTheTreeEdited()
+		{
+			using (ArboresForm Main = Program.Start(""))
+			{
+				Tree Tree = Program.NewTree(Main);
+				MethodInfo OnMouseDown = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+				MethodInfo OnKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+				TextBox NodeText = Program.Get<TextBox>(Tree, "txtNodeText");
+				// a right-click below the only node clears the selection
+				OnMouseDown.Invoke(Tree.treeView, new object[] {new MouseEventArgs(MouseButtons.Right, 1, 5, 100, 0)});
+				Assert.Null(Tree.treeView.SelectedNode);
+				Program.Name(Tree, "S");
+				OnKeyPress.Invoke(NodeText, new object[] {new KeyPressEventArgs('\r')});
+				foreach (string Name in new[] {"btnAddNode", "btnAddSibling", "btnDelNode"})
+				{
+					Program.Get<Button>(Tree, Name).PerformClick();
+				}
+				Assert.Equal("", Tree.treeView.Nodes[0].Text);
+				Assert.Equal(1, Tree.treeView.GetNodeCount(true));
+				Assert.False(Tree.FileEdited);
+				OnMouseDown.Invoke(Tree.treeView, new object[] {new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)});
+				NodeText.Text = "S";
+				OnKeyPress.Invoke(NodeText, new object[] {new KeyPressEventArgs('\r')});
+				Assert.Equal("S", Tree.treeView.Nodes[0].Text);
+				Assert.True(Tree.FileEdited);
 			}
 		}
 	}
