@@ -238,7 +238,7 @@ namespace Arbores {
             // 
             this.menuItem16.Index = 2;
             this.menuItem16.Text = "&About Arbores";
-            this.menuItem16.Click += new System.EventHandler(this.mniAbout);
+            this.menuItem16.Click += new System.EventHandler(this.mniAbout_Click);
             // 
             // menuItem17
             // 

@@ -160,7 +160,7 @@ namespace Arbores {
         }
 
         private Tree CreateMdiChild(string FileName) {
-            Tree NewSymantec;
+            Tree NewTree;
             string file_only = Path.GetFileName(FileName);
             // if the child is maximized, restore it first
             if(this.ActiveMdiChild != null && this.ActiveMdiChild.WindowState == FormWindowState.Maximized) {
@@ -170,14 +170,14 @@ namespace Arbores {
             // The counter rises for opened files as well as new trees and never falls on close.
             // After opening one file, New gives "New Tree 2".
             MdiChildCount++;
-            NewSymantec = new Tree(FileName);
-            NewSymantec.MdiParent = this;
+            NewTree = new Tree(FileName);
+            NewTree.MdiParent = this;
             // The title shows the file name without its directory.
-            NewSymantec.Text = file_only;
-            NewSymantec.Show();
+            NewTree.Text = file_only;
+            NewTree.Show();
             // The window is maximized only after Show, so each new tree opens maximized.
-            NewSymantec.WindowState = FormWindowState.Maximized;
-            return NewSymantec;
+            NewTree.WindowState = FormWindowState.Maximized;
+            return NewTree;
         }
 
         private void CreateMdiChild() {
@@ -187,11 +187,11 @@ namespace Arbores {
             }
 
             MdiChildCount++;
-            Tree NewSymantec = new Tree();
-            NewSymantec.MdiParent = this;
-            NewSymantec.Text = "New Tree " + MdiChildCount.ToString();
-            NewSymantec.Show();
-            NewSymantec.WindowState = FormWindowState.Maximized;
+            Tree NewTree = new Tree();
+            NewTree.MdiParent = this;
+            NewTree.Text = "New Tree " + MdiChildCount.ToString();
+            NewTree.Show();
+            NewTree.WindowState = FormWindowState.Maximized;
         }
 
 		private void cmbFontFace_SelectedIndexChanged(object sender, System.EventArgs e) {
@@ -312,7 +312,7 @@ namespace Arbores {
             this.LayoutMdi(MdiLayout.ArrangeIcons);
         }
 
-        private void mniAbout(object sender, System.EventArgs e) {
+        private void mniAbout_Click(object sender, System.EventArgs e) {
             About About_Dialog = new About();
             About_Dialog.ShowDialog(this);
         }

@@ -126,7 +126,7 @@ namespace Arbores
 			ArrayList Result = new ArrayList();
 			I = 0;
 			// One list per level must exist before the walk, because the recursion indexes
-			// Hierarthy[ParentLevel] directly. The depth is recomputed on every pass of this loop.
+			// Hierarchy[ParentLevel] directly. The depth is recomputed on every pass of this loop.
 			if (0 < GetChildNodeDepth()) 
 			{
 				do 
@@ -143,7 +143,7 @@ namespace Arbores
 		/// The walk is pre-order, so within each level list the nodes keep their left-to-right
 		/// order.
 		/// </summary>
-		private ArrayList GetHierarchy(TreeNodeCollection CurrentNodeCollection, int ParentLevel, ArrayList Hierarthy)
+		private ArrayList GetHierarchy(TreeNodeCollection CurrentNodeCollection, int ParentLevel, ArrayList Hierarchy)
 		{
 			TreeNode CurrentNode;
 			System.Collections.IEnumerator myEnumerator = CurrentNodeCollection.GetEnumerator();
@@ -151,14 +151,14 @@ namespace Arbores
 				do 
 			{
 				CurrentNode = (TreeNode) myEnumerator.Current;
-				((ArrayList) Hierarthy[ParentLevel]).Add(CurrentNode);
+				((ArrayList) Hierarchy[ParentLevel]).Add(CurrentNode);
 				if (CurrentNode.GetNodeCount(false) > 0) 
 				{
-					GetHierarchy(CurrentNode.Nodes, ParentLevel + 1, Hierarthy);
+					GetHierarchy(CurrentNode.Nodes, ParentLevel + 1, Hierarchy);
 				}
 			}
 			while (myEnumerator.MoveNext());
-			return Hierarthy;
+			return Hierarchy;
 		}
 	
 		public int FindDepth(TreeNode Node)
@@ -170,25 +170,25 @@ namespace Arbores
 		/// Returns a 1-based level, where the top level is 1, or 0 when Node is not in the tree.
 		/// The whole hierarchy is rebuilt on every call.
 		/// </summary>
-		private int FindDepth(ArrayList Hierarthy, TreeNode Node)
+		private int FindDepth(ArrayList Hierarchy, TreeNode Node)
 		{
 			int I;
 		
-			int temp = 0;
+			int Result = 0;
 			I = 0;
-			if (0 < Hierarthy.Count) 
+			if (0 < Hierarchy.Count) 
 			{
 				do 
 				{
-					if (((ArrayList) Hierarthy[I]).Contains(Node)) 
+					if (((ArrayList) Hierarchy[I]).Contains(Node)) 
 					{
-						temp = I + 1;
+						Result = I + 1;
 					}
 					I = I + 1;
 				}
-				while (I < Hierarthy.Count);
+				while (I < Hierarchy.Count);
 			}
-			return temp;
+			return Result;
 		}
 	
 		public ArrayList CreateSyntacticTree()
