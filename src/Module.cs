@@ -32,7 +32,7 @@ internal class Module
 
         // The command line is read as a null-terminated 8-bit string and passed on as the file
         // name.
-        string File = System.Convert.ToString(new string(lpCmdLine));
+        string File = new string(lpCmdLine);
         // Windows Forms drag and drop needs the UI thread in a single-threaded apartment. Main's
         // [STAThread] gives it one, since a running thread's apartment can't be set here.
         Application.Run(new ArboresForm(File));

@@ -161,7 +161,6 @@ namespace Arbores {
 
         private Tree CreateMdiChild(string FileName) {
             Tree NewTree;
-            string file_only = Path.GetFileName(FileName);
             // if the child is maximized, restore it first
             if(this.ActiveMdiChild != null && this.ActiveMdiChild.WindowState == FormWindowState.Maximized) {
                 this.ActiveMdiChild.WindowState = FormWindowState.Normal;
@@ -173,7 +172,7 @@ namespace Arbores {
             NewTree = new Tree(FileName);
             NewTree.MdiParent = this;
             // The title shows the file name without its directory.
-            NewTree.Text = file_only;
+            NewTree.Text = Path.GetFileName(FileName);
             NewTree.Show();
             // The window is maximized only after Show, so each new tree opens maximized.
             NewTree.WindowState = FormWindowState.Maximized;
@@ -200,11 +199,9 @@ namespace Arbores {
             if (this.ActiveMdiChild != null) {
                 // if there is no active MdiChild, do not do anything
                 Tree target_tree = this.ActiveMdiChild as Tree;
-                decimal num = this.numFontSize.Value;
-
                 // Both the face and size handlers build the font from both controls, so either
                 // change applies the current value of the other.
-                target_tree.SynTree.Font = new Font(cmbFontFace.SelectedItem as string, (float)num);
+                target_tree.SynTree.Font = new Font(cmbFontFace.SelectedItem as string, (float)this.numFontSize.Value);
                 target_tree.SynTree.Invalidate();
             }
 		}
@@ -213,10 +210,8 @@ namespace Arbores {
             if (this.ActiveMdiChild != null) {
                 // if there is no active MdiChild, do not do anything
                 Tree target_tree = this.ActiveMdiChild as Tree;
-                decimal num = numFontSize.Value;
-
                 target_tree.SynTree.Font =
-                    new Font(cmbFontFace.SelectedItem as string, (float)num);
+                    new Font(cmbFontFace.SelectedItem as string, (float)numFontSize.Value);
                 target_tree.SynTree.Invalidate();
             }
 		}
@@ -225,8 +220,7 @@ namespace Arbores {
             if (this.ActiveMdiChild != null) {
                 // if there is no active MdiChild, do not do anything
                 Tree target_tree = this.ActiveMdiChild as Tree;
-                decimal num = numVSpace.Value;
-                target_tree.SynTree.VerticalSpace = (float)num;
+                target_tree.SynTree.VerticalSpace = (float)numVSpace.Value;
                 target_tree.SynTree.Invalidate();
             }
 		}
@@ -235,8 +229,7 @@ namespace Arbores {
             if (this.ActiveMdiChild != null) {
                 // if there is no active MdiChild, do not do anything
                 Tree target_tree = this.ActiveMdiChild as Tree;
-                decimal num = numHSpace.Value;
-                target_tree.SynTree.HorizontalSpace = (float)num;
+                target_tree.SynTree.HorizontalSpace = (float)numHSpace.Value;
                 target_tree.SynTree.Invalidate();
             }
 		}
@@ -313,8 +306,7 @@ namespace Arbores {
         }
 
         private void mniAbout_Click(object sender, System.EventArgs e) {
-            About About_Dialog = new About();
-            About_Dialog.ShowDialog(this);
+            new About().ShowDialog(this);
         }
 
 		private void mniExit_Click(object sender, System.EventArgs e) {
@@ -338,7 +330,7 @@ namespace Arbores {
             // indices being walked.
             Form[] c = this.MdiChildren;
             for (int i = 0; i < c.Length;i++) {
-                (c[i] as Tree).Close();
+                c[i].Close();
             }
 		}
 
@@ -489,8 +481,7 @@ namespace Arbores {
                     if (this.ActiveMdiChild != null) {  // there is an active child window
                         Tree the_tree = this.ActiveMdiChild as Tree;
                         // The preview window is sized to the tree control's current size.
-                        Size tree_size = the_tree.SynTree.Size;
-                        this.dlgPrintPreview.ClientSize = tree_size;
+                        this.dlgPrintPreview.ClientSize = the_tree.SynTree.Size;
                         PrintDoc.DocumentName = the_tree.Text;
                         // show print preview
                         this.dlgPrintPreview.ShowDialog();
@@ -512,8 +503,7 @@ namespace Arbores {
 		private void mniPrintPreview_Click(object sender, System.EventArgs e) {
             if (this.ActiveMdiChild != null) {  // there is an active child window
                 Tree the_tree = this.ActiveMdiChild as Tree;
-                Size tree_size = the_tree.SynTree.Size;
-                this.dlgPrintPreview.ClientSize = tree_size;
+                this.dlgPrintPreview.ClientSize = the_tree.SynTree.Size;
                 PrintDoc.DocumentName = the_tree.Text;
                 // show print preview
                 this.dlgPrintPreview.ShowDialog();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 
 namespace Arbores
 {
@@ -39,7 +38,7 @@ namespace Arbores
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
+		protected override void Dispose( bool disposing )
 		{
 			base.Dispose( disposing );
 		}
@@ -204,7 +203,6 @@ namespace Arbores
 		{
 			SyntacticTreeNode TempTreeNode;
 			System.Windows.Forms.TreeNode SourceTreeNode;
-			ArrayList tempArray;
 			
 			System.Collections.IEnumerator myEnumerator = CurrentNodeCollection.GetEnumerator();
 			if (myEnumerator.MoveNext())
@@ -216,9 +214,7 @@ namespace Arbores
 				TempTreeNode.Text = SourceTreeNode.Text;
 				if (SourceTreeNode.GetNodeCount(false) > 0) 
 				{
-					tempArray = new System.Collections.ArrayList();
-					tempArray = CreateSyntacticTree(SourceTreeNode.Nodes, tempArray);
-					TempTreeNode.Nodes = tempArray;
+					TempTreeNode.Nodes = CreateSyntacticTree(SourceTreeNode.Nodes, new System.Collections.ArrayList());
 				}
 				OutputArrayList.Add(TempTreeNode);
 			}

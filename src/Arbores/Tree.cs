@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 
 namespace Arbores
 {
@@ -45,7 +44,7 @@ namespace Arbores
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing )
+		protected override void Dispose( bool disposing )
 		{
 			if (disposing)
 			{
@@ -351,9 +350,7 @@ namespace Arbores
 		{
 			// Drag coordinates are in screen space. Selecting the node under the cursor highlights
 			// the drop target, and over empty space the selection becomes null.
-			System.Drawing.Point pointfromscreen	= new System.Drawing.Point(e.X, e.Y);
-			System.Drawing.Point pointToClient		= this.treeView.PointToClient(pointfromscreen);
-			System.Drawing.Point p					= pointToClient;
+			System.Drawing.Point p = this.treeView.PointToClient(new System.Drawing.Point(e.X, e.Y));
             this.treeView.SelectedNode = this.treeView.GetNodeAt(p);
 		}
 
@@ -361,9 +358,7 @@ namespace Arbores
 		{
 			TreeNode DropNode;
 			TreeNode DragNode;
-			System.Drawing.Point pointfromscreen	= new System.Drawing.Point(e.X, e.Y);
-			System.Drawing.Point pointToClient		= this.treeView.PointToClient(pointfromscreen);
-			System.Drawing.Point p					= pointToClient;
+			System.Drawing.Point p = this.treeView.PointToClient(new System.Drawing.Point(e.X, e.Y));
             DropNode = this.treeView.GetNodeAt(p);
 			DragNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
 			// A drop onto the dragged node itself or onto one of its descendants is refused, since
@@ -445,10 +440,7 @@ namespace Arbores
 		{
             // MousePosition is in screen space. Converting with the form's PointToClient matches
             // tree view coordinates only because the tree view sits at the form's client origin.
-            System.Drawing.Point p = System.Windows.Forms.Control.MousePosition;
-            System.Drawing.Point p1 = System.Windows.Forms.Control.MousePosition;
-            System.Drawing.Point p2 = new System.Drawing.Point(p1.X, p.Y);
-            System.Drawing.Point pcp = this.PointToClient(p2);
+            System.Drawing.Point pcp = this.PointToClient(System.Windows.Forms.Control.MousePosition);
             // The top node cannot get a sister, so the tree keeps a single top-level node.
             if (this.treeView.GetNodeAt(pcp) == this.treeView.Nodes[0])
 			{
