@@ -52,7 +52,7 @@ namespace Arbores {
             using (StreamReader SourceFile = new StreamReader(FileName)) {
                 while ((Line = SourceFile.ReadLine()) != null) {
                     Item = new TreeFileItem();
-                    Item.Text = Line.TrimStart(Convert.ToChar(9));
+                    Item.Text = Line.TrimStart('\t');
                     Item.Level = Line.Length - Item.Text.Length;
                     Item.Node.Text = Item.Text;
                     TreeFileItems.Add(Item);

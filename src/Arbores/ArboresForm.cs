@@ -117,7 +117,7 @@ namespace Arbores {
                     if (0 < Level) {
                         LevelCount = (uint)Level;
                         do {
-                            TargetFile.Write(Convert.ToChar(9));
+                            TargetFile.Write('\t');
                             LevelCount -= 1;
                         } while (LevelCount > 0);
                     }
@@ -357,7 +357,6 @@ namespace Arbores {
                     this.tbrToolBar.Buttons[3].Enabled = false;
                     this.mniSave.Enabled = false;
                 }
-                this.mniClose.Enabled = true;
                 this.mniCloseAll.Enabled = true;
                 this.mniSaveAs.Enabled = true;
                 this.mniExport.Enabled = true;

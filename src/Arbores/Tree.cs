@@ -422,8 +422,7 @@ namespace Arbores
 
 		private void txtNodeText_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-            // 13 is the carriage return sent by the Enter key.
-            if (e.KeyChar == 13 && this.treeView.SelectedNode != null)
+            if (e.KeyChar == (char)Keys.Enter && this.treeView.SelectedNode != null)
 			{
 				this.treeView.SelectedNode.Text = this.txtNodeText.Text;
 				this.FileEdited = true;
