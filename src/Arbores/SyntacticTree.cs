@@ -20,9 +20,9 @@ namespace Arbores
 		
 		#endregion
 		#region SyntacticTree
-		public SyntacticTree(System.Windows.Forms.TreeNodeCollection SynTree)
+		public SyntacticTree(System.Windows.Forms.TreeNodeCollection TreeNodes)
 		{
-			this.SyntacticTreeNodeCollection = SynTree;
+			this.SyntacticTreeNodeCollection = TreeNodes;
 			InitializeComponent();
 		}
 		/// <summary>
