@@ -439,9 +439,9 @@ namespace Arbores
 		{
             // MousePosition is in screen space. Converting with the form's PointToClient matches
             // tree view coordinates only because the tree view sits at the form's client origin.
-            System.Drawing.Point pcp = this.PointToClient(System.Windows.Forms.Control.MousePosition);
+            System.Drawing.Point p = this.PointToClient(System.Windows.Forms.Control.MousePosition);
             // The top node cannot get a sister, so the tree keeps a single top-level node.
-            if (this.treeView.GetNodeAt(pcp) == this.treeView.Nodes[0])
+            if (this.treeView.GetNodeAt(p) == this.treeView.Nodes[0])
 			{
                 this.mniAddSibling.Enabled = false;
 			}
